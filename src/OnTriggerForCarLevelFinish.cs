@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class OnTriggerForCarLevelFinish : MonoBehaviour {
+	bool check =false;
+
+
+	void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "Car" && check ==false ) {
+			// The latch stops later colliders from completing the level a second time.
+			check = true;
+
+			Debug.Log ("Drop here");
+
+			GameStateManager.instance.LevelCompleted ();
+
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class S3Missioncomplete : MonoBehaviour {
+	
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// The level ends once no active object tagged STarget is left in the scene.
+		if (GameObject.FindGameObjectsWithTag ("STarget").Length < 1) {
+			Debug.Log ("All Target Destroy");
+			GameStateManager.instance.LevelCompleted ();
+		}
+
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SelectedCharacter : MonoBehaviour {
+
+	public GameObject[] players;
+
+	// Use this for initialization
+	void Awake () {
+
+		// CarID indexes players and is 0 when nothing was saved.
+		int a = PlayerPrefs.GetInt ("CarID");
+
+		players [a].SetActive (true);
+	}
+}
