@@ -63,6 +63,6 @@ public class LevelManager : MonoBehaviour
 
 	void method()
 	{
-		FindObjectOfType<CameraFollow> ().MyStart ();
+		FindObjectOfType<SmoothFollow> ().MyStart ();
 	}
 }

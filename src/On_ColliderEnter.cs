@@ -4,7 +4,7 @@ public class On_ColliderEnter : MonoBehaviour
 {
     public GameObject bombbtn;
     
-    void OnColliderEnter(Collider other)
+    void OnTriggerEnter(Collider other)
     {
         // Only an object tagged Player shows or hides bombbtn; other colliders are ignored.
         if (other.gameObject.tag == "Player")
@@ -14,7 +14,7 @@ public class On_ColliderEnter : MonoBehaviour
         }
     }
 
-    void OnColliderExit(Collider other)
+    void OnTriggerExit(Collider other)
     {
         if (other.gameObject.tag == "Player")
         {

@@ -11,6 +11,12 @@ public class SmoothFollow : MonoBehaviour {
 	public float heightDamping = 2.0f;
 	public float rotationDamping = 3.0f;
 	/// <summary>
+	/// Called by LevelManager a frame after the car is spawned: follow the player.
+	/// </summary>
+	public void MyStart () {
+		target = FindObjectOfType<PlayerMovement> ().transform;
+	}
+	/// <summary>
 	/// LateUpdate runs after the target has moved in Update, so the camera does not trail by a
 	/// frame.
 	/// </summary>

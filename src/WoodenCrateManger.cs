@@ -7,7 +7,7 @@ public class WoodenCrateManger : MonoBehaviour {
 	public GameObject movetowards;
 	// Use this for initialization
 	void Start () {
-		Invoke("crates",2f);
+		Invoke("cratemove",2f);
 		
 	}
 	
