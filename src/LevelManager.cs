@@ -34,7 +34,7 @@ public class LevelManager : MonoBehaviour
 				// Optional cut scenes end on their own after skipTime seconds.
 				Invoke ("SkipCutScene", skipTime);
 			}			
-			GameStateManager.instance.SetLevelObjectiveForCutScene (levelCash,useTime, seconds, minutes ,objective , mustWatchCutScene);
+			GameStateManager.instance.SetLevelObjectiveForCutScene (levelCash,useTime, seconds, minutes ,objective , !mustWatchCutScene);
 		}					
 	}
 

@@ -8,7 +8,10 @@ using Xunit;
 /// <summary>Builds scenes in code as the scene files would hold them; each test starts from a reset.</summary>
 public abstract class Play : IDisposable
 {
-    protected Play()
+    protected Play() { Fresh(); }
+
+    /// <summary>A new run: empty scene, saved data and the game's statics cleared.</summary>
+    protected static void Fresh()
     {
         Engine.Reset();
         AdsManager.instance = null;
@@ -42,6 +45,13 @@ public abstract class Play : IDisposable
         GameObject go = null;
         for (int i = 0; i < count; i++) go = new GameObject(tag) { tag = tag };
         return go;
+    }
+
+    protected static GameObject[] Inactive(int count)
+    {
+        var list = new GameObject[count];
+        for (int i = 0; i < count; i++) { list[i] = new GameObject("item" + i); list[i].SetActive(false); }
+        return list;
     }
 
     /// <summary>Runs the given seconds of frames of 0.02 s.</summary>

@@ -70,7 +70,10 @@ namespace UnityEngine
                     f.SetValue(component, go);
                 }
                 else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract)
-                    f.SetValue(component, new GameObject(f.Name).AddComponent(f.FieldType));
+                {
+                    var go = new GameObject(f.Name);
+                    f.SetValue(component, go.GetComponent(f.FieldType) ?? go.AddComponent(f.FieldType));
+                }
                 else if (typeof(Object).IsAssignableFrom(f.FieldType))
                     f.SetValue(component, Activator.CreateInstance(f.FieldType));
             }
