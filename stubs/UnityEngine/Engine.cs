@@ -133,7 +133,7 @@ namespace UnityEngine
             GameObject go = o as GameObject;
             if (go != null)
             {
-                foreach (Component c in go.components) Finish(c);
+                foreach (Component c in go.components.ToList()) Finish(c);
                 objects.Remove(go);
             }
             else
