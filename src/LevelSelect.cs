@@ -36,6 +36,10 @@ public class LevelSelect : MonoBehaviour
 		} else {
 			nightMode.isOn = false;
 		}
+		// A new player gets the first level, as CarSelect gives car 0 on the first run.
+		if (PlayerPrefs.GetInt ("LevelNum1") == 0) {
+			PlayerPrefs.SetInt ("LevelNum1", 1);
+		}
 		CheckLocks ();
 		scoreText.text = PlayerPrefs.GetInt ("Coins").ToString ();
 	}
