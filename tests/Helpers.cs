@@ -57,6 +57,16 @@ public abstract class Play : IDisposable
     /// <summary>Runs the given seconds of frames of 0.02 s.</summary>
     protected static void Run(float seconds) { Engine.Step(0.02f, (int)Math.Round(seconds / 0.02f)); }
 
+    /// <summary>What the action writes to the console.</summary>
+    protected static string Logged(Action action)
+    {
+        var log = new System.IO.StringWriter();
+        Console.SetOut(log);
+        try { action(); }
+        finally { Console.SetOut(new System.IO.StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true }); }
+        return log.ToString();
+    }
+
     protected static string Typed(TextTyper typer) { return typer.GetComponent<Text>().text; }
 
     protected static GameStateManager Manager()

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -213,12 +212,10 @@ public class LevelFlowTests : Play
     [Fact]
     public void YesRateSavesAndOpensTheStorePage()
     {
-        var log = new StringWriter();
-        Console.SetOut(log);
-        Manager().YesRate();
-        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+        GameStateManager game = Manager();
+        string log = Logged(game.YesRate);
         Assert.Equal(3, PlayerPrefs.GetInt("RateGame"));
-        Assert.Contains("details?id=" + Application.identifier, log.ToString());
+        Assert.Contains("details?id=" + Application.identifier, log);
     }
 
     [Fact]

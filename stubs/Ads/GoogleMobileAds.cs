@@ -87,8 +87,10 @@ namespace GoogleMobileAds.Api
 
     public class BannerView : AdBase
     {
+        /// <summary>Test hook: the banner the game created last.</summary>
+        public static BannerView last;
         public bool visible;
-        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { last = this; }
         public void Show() { visible = true; }
         public void Hide() { visible = false; }
     }

@@ -44,6 +44,7 @@ namespace UnityEngine
             GoogleMobileAds.Api.RewardBasedVideoAd.instance = null;
             GoogleMobileAds.Api.InterstitialAd.shown = 0;
             GoogleMobileAds.Api.InterstitialAd.last = null;
+            GoogleMobileAds.Api.BannerView.last = null;
             ChartboostSDK.Chartboost.Reset();
             Advertisements.Advertisement.Reset();
         }
@@ -95,7 +96,7 @@ namespace UnityEngine
             foreach (Component c in ActiveComponents().Where(c => !c.started).ToList())
             {
                 c.started = true;
-                if (c.gameObject.Live) Send(c, "Start");
+                if (c.gameObject.Live && !pendingDestroy.Contains(c.gameObject)) Send(c, "Start");
             }
             while (fixedTime + Time.fixedDeltaTime <= Time.now + 1e-7)
             {
