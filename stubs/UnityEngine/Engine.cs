@@ -57,14 +57,16 @@ namespace UnityEngine
 
         /// <summary>
         /// Gives the component's unset public object fields fresh objects of their types, as a scene file
-        /// would hold them: GameObjects inactive, components on active objects.
+        /// would hold them: GameObjects inactive, components on active objects, strings empty.
         /// </summary>
         public static T Wire<T>(T component) where T : Component
         {
             foreach (FieldInfo f in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
                 if (f.GetValue(component) as Object) continue;
-                if (f.FieldType == typeof(GameObject))
+                if (f.FieldType == typeof(string) && f.GetValue(component) == null)
+                    f.SetValue(component, "");
+                else if (f.FieldType == typeof(GameObject))
                 {
                     var go = new GameObject(f.Name);
                     go.SetActive(false);
