@@ -54,7 +54,7 @@ public class LevelManager : MonoBehaviour
 		// CarID indexes player; it must be less than player.Length.
 		int carID = PlayerPrefs.GetInt("CarID");
         GameObject playerGameobj= Instantiate(player[carID], spawnPoint.transform.position, spawnPoint.transform.rotation) as GameObject;
-        // A zero delay still runs on a later frame, after the new car exists, so CameraFollow
+        // A zero delay still runs on a later frame, after the new car exists, so SmoothFollow
         // starts after it.
         Invoke("method", 0);
         FindObjectOfType<PlayerMovement>().MyStart();
