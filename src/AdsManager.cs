@@ -75,8 +75,13 @@ public class AdsManager : MonoBehaviour
         else if (instance != null)
         {
             Destroy(this.gameObject);
+            return;
         }
+        #if UNITY_IPHONE
+        Advertisement.Initialize(iOSID, testMode);
+        #else
         Advertisement.Initialize(androidID, testMode);
+        #endif
         DontDestroyOnLoad(gameObject);
     }
 
@@ -263,10 +268,8 @@ public class AdsManager : MonoBehaviour
         else
         {
             MonoBehaviour.print("Interstitial is not ready yet");
+            RequestInterstitial();
         }
-
-        //after interstitial showed it can again request new one
-        RequestInterstitial();
     }
 
     public void ShowAdmobBanner()
@@ -589,6 +592,8 @@ public class AdsManager : MonoBehaviour
     public void HandleInterstitialClosed(object sender, EventArgs args)
     {
         MonoBehaviour.print("HandleInterstitialClosed event received");
+        //after interstitial showed it can again request new one
+        RequestInterstitial();
     }
 
     public void HandleInterstitialLeftApplication(object sender, EventArgs args)

@@ -17,9 +17,8 @@ public class CrateDestroy : MonoBehaviour {
 	{
 		if (Other.gameObject.tag == "woodencrate")
 		{
-			// The label shows the count before this crate is added, so it trails the real number
-			// of misses by one.
-			counterCratetext.text = "You Missed " + cratecount.ToString() +  " / " + maxcrate;
+			// The label counts this crate as well.
+			counterCratetext.text = "You Missed " + (cratecount + 1).ToString() +  " / " + maxcrate;
 
 			if (cratecount == maxcrate)
 			{
@@ -28,6 +27,8 @@ public class CrateDestroy : MonoBehaviour {
 				Invoke("method",2f);
 				Destroy(Other.gameObject);
 				Debug.Log("runing");
+				// Past maxcrate, later crates fail the level no more.
+				cratecount += 1;
 			}
 			else
 				{

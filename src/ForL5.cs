@@ -19,8 +19,9 @@ public class ForL5 : MonoBehaviour
     {
         // The chest opens only after all Enemy-tagged objects are gone; otherwise the player is
         // told to clear them first.
-        if (other.gameObject.tag == "Player" && GameObject.FindGameObjectsWithTag("Enemy").Length < 1)
+        if (other.gameObject.tag == "Player" && GameObject.FindGameObjectsWithTag("Enemy").Length < 1 && check == false)
         {
+            check = true;
             GetComponent<Animation>().Play("open");
             particls.SetActive(true);
             panel.SetActive(true);

@@ -35,7 +35,7 @@ public class GameStateManager : MonoBehaviour
 
     /// <summary>
     /// Static, so it survives scene reloads; the rate screen shows when 4 % counter == 1, which
-    /// first happens at counter 1 and again after the counter is reset.
+    /// first happens at counter 3, and every third completion after the counter is reset.
     /// </summary>
     public static int rateScreenCounter = 1;
 
@@ -177,6 +177,7 @@ public class GameStateManager : MonoBehaviour
         levelCash = getLevelCash;
         seconds = getSeconds;
         minutes = getMinutes;
+        objectiveButtonSBG.SetActive(false);
         if (canSkipCutScene)
         {
             Invoke("ObjShowButtonsBG", 3);
@@ -255,8 +256,8 @@ public class GameStateManager : MonoBehaviour
             }
         }
 
-        // Delete wipes all saved progress and KeypadEnter forces a win; both stay active in any
-        // build.
+        // Delete wipes all saved progress and KeypadEnter forces a win; both only in the editor.
+        #if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.Delete))
         {
             PlayerPrefs.DeleteAll();
@@ -265,6 +266,7 @@ public class GameStateManager : MonoBehaviour
         {
             LevelCompleted();
         }
+        #endif
 
     }
 

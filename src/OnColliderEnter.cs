@@ -26,8 +26,8 @@ public class OnColliderEnter : MonoBehaviour
             panel.SetActive(true);
             myText.text = "Dont Try To CamOut First Kill The Security Guard";
             objectiveTextTyper.StartTexting(myText.text);
-            // Each touch schedules another hide, and earlier pending calls are not cancelled, so a
-            // second touch can have its panel hidden early by the first touch's timer.
+            // Each touch cancels the earlier pending hide, so the panel stays t_P after the last touch.
+            CancelInvoke("panelmethod");
             Invoke("panelmethod", t_P);
             Debug.Log("name");
         }

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class S3Missioncomplete : MonoBehaviour {
 	
+	bool check;
 
 
 	// Use this for initialization
@@ -12,8 +13,9 @@ public class S3Missioncomplete : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// The level ends once no active object tagged STarget is left in the scene.
-		if (GameObject.FindGameObjectsWithTag ("STarget").Length < 1) {
+		// The level ends once, when no active object tagged STarget is left in the scene.
+		if (GameObject.FindGameObjectsWithTag ("STarget").Length < 1 && check == false) {
+			check = true;
 			Debug.Log ("All Target Destroy");
 			GameStateManager.instance.LevelCompleted ();
 		}

@@ -26,8 +26,9 @@ public class ScriptL4 : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.tag == "Player" )
+		if (other.gameObject.tag == "Player" && check == false)
 		{
+			check = true;
 
 
 			panel.SetActive (true);

@@ -13,7 +13,8 @@ public class ScriptL5 : MonoBehaviour {
 	void OnTriggerEnter (Collider other)
 	{
 		// The chest opens only when no Enemy remains, and the level completes t_L seconds later.
-		if (other.gameObject.tag == "Player" && GameObject.FindGameObjectsWithTag("Enemy").Length < 1) {
+		if (other.gameObject.tag == "Player" && GameObject.FindGameObjectsWithTag("Enemy").Length < 1 && check == false) {
+			check = true;
 			// This needs an Animation component with a clip named "open".
 			GetComponent<Animation> ().Play ("open");
 			particls.SetActive (true);

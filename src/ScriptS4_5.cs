@@ -8,10 +8,12 @@ public class ScriptS4_5 : MonoBehaviour {
 	public float t_L;
 	public GameObject panel;
 	public TextTyper objectiveTextTyper;
+	bool check;
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.tag == "Player") {
+		if (other.gameObject.tag == "Player" && check == false) {
+			check = true;
 
 
 			panel.SetActive (true);

@@ -1,13 +1,14 @@
 using UnityEngine;
 
 public class WoodenCrates : MonoBehaviour {
+	bool check;
 	
 	// Update is called once per frame
 	void Update () {
-		// Update runs every frame, so while no crates remain a fresh 5 second completion call is
-		// scheduled on every frame, and LevelCompleted runs many times.
-		if(GameObject.FindGameObjectsWithTag("woodencrate").Length < 1)
+		// The check flag schedules the 5 second completion call once, when no crates remain.
+		if(GameObject.FindGameObjectsWithTag("woodencrate").Length < 1 && check == false)
 		{
+			check = true;
 			Invoke("method",5f);
 			Debug.Log("name");
 		}

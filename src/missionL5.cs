@@ -11,11 +11,11 @@ public class missionL5 : MonoBehaviour {
 	public GameObject key;
 	
 	/// <summary>
-	/// This has no check guard, so every player entry schedules another completion.
+	/// The check guard lets only the first player entry schedule the completion.
 	/// </summary>
 	void OnTriggerEnter(Collider other) 
 	{
-		if(other.gameObject.tag == "Player"){
+		if(other.gameObject.tag == "Player" && check == false){
 			check = true;
 			panel.SetActive(true);
 			objectiveTextTyper.StartTexting(mytext);

@@ -36,6 +36,8 @@ public class missionS2 : MonoBehaviour {
 			check = true;
 			panel.SetActive(true);
 			objectiveTextTyper.StartTexting(mytext);
+			// Replaces the calls Update scheduled once the enemies were cleared.
+			CancelInvoke();
 			Invoke("panelmethod",13f);
 			Invoke("method",15f);
 

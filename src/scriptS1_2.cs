@@ -27,7 +27,7 @@ public class scriptS1_2 : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.tag == "Player") {
+		if (other.gameObject.tag == "Player" && check == false) {
 			check = true;
 
 

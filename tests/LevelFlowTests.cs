@@ -24,7 +24,6 @@ public class LevelFlowTests : Play
             Level(l => { l.haveCutScene = true; l.mustWatchCutScene = mustWatch; l.skipTime = 4; });
             Run(0.02f);
             Assert.True(Game.gameObjectivePanelWithCutScene.activeSelf);
-            Game.objectiveButtonSBG.SetActive(false);
             Game.gameObjectiveScreen.SetActive(false);
             Run(3f);
             Assert.Equal(!mustWatch, Game.objectiveButtonSBG.activeSelf);
@@ -252,18 +251,16 @@ public class LevelFlowTests : Play
     }
 
     [Fact]
-    public void DeleteWipesSavesAndKeypadEnterCompletes()
+    public void DeleteAndKeypadEnterDoNothingOutsideTheEditor()
     {
         GameStateManager game = Manager();
         game.levelCash = 30;
         PlayerPrefs.SetInt("Coins", 70);
         Input.PressKey(KeyCode.Delete);
-        Run(0.02f);
-        Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
         Input.PressKey(KeyCode.KeypadEnter);
         Run(0.02f);
-        Assert.Equal(30, PlayerPrefs.GetInt("Coins"));
-        Assert.True(game.levelCompletedScreen.activeSelf);
+        Assert.Equal(70, PlayerPrefs.GetInt("Coins"));
+        Assert.False(game.levelCompletedScreen.activeSelf);
     }
 
     [Fact]

@@ -120,9 +120,9 @@ public class LevelScriptTests : Play
         Assert.False(targets.targets[2].activeSelf);
         Assert.Equal(0, Completed());
         Clear("STarget");
-        Run(0.04f);
+        Run(0.06f);
         Assert.True(targets.targets[2].activeSelf);
-        Assert.True(Completed() > 0);
+        Assert.Equal(1, Completed());
         Hit(targets, "Car");
         Assert.True(targets.gameObject.activeSelf);
         Hit(targets, "Player");
@@ -300,7 +300,7 @@ public class LevelScriptTests : Play
         GameObject[] crates = { Object.Instantiate(Crate()) as GameObject, Object.Instantiate(Crate()) as GameObject, Object.Instantiate(Crate()) as GameObject };
         Enter(miss, "Car");
         foreach (GameObject c in crates) miss.gameObject.SendMessage("OnTriggerEnter", c.AddComponent<Collider>());
-        Assert.Equal("You Missed 2 / 2", miss.counterCratetext.text);
+        Assert.Equal("You Missed 3 / 2", miss.counterCratetext.text);
         Run(1.9f);
         Assert.False(game.levelFailScreen.activeSelf);
         Run(0.2f);
@@ -310,7 +310,9 @@ public class LevelScriptTests : Play
         Run(4.9f);
         Assert.Equal(0, Completed());
         Run(0.2f);
-        Assert.True(Completed() > 0);
+        Assert.Equal(1, Completed());
+        Run(1f);
+        Assert.Equal(1, Completed());
 
         Fresh();
         Make<SurvivalMood>(s => { s.ins = new[] { Crate(), Crate(), Crate() }; s.time = 2; });

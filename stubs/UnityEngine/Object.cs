@@ -225,6 +225,9 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Call(this, methodName, time, repeatRate));
         }
 
+        public void CancelInvoke() { Engine.invokes.RemoveAll(c => c.target == this); }
+        public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(c => c.target == this && c.method == methodName); }
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             var run = new Coroutine { owner = this, routine = routine };
