@@ -432,7 +432,7 @@ public class CarSelect : MonoBehaviour {
 			if(ao.progress == 0.9f)
 			{
 				loadingRadial.fillAmount = 1;
-				loadingText.text = (int)(100) +"%";
+				loadingText.text = 100 +"%";
 				ao.allowSceneActivation = true;
 			}
 			yield return null;
@@ -450,7 +450,7 @@ public class CarSelect : MonoBehaviour {
 			loadingText.text = (int)(ao.progress*100)+"%";
 			if(ao.progress == 0.9f)
 			{
-				loadingText.text = (int)(100) +"%";
+				loadingText.text = 100 +"%";
 				ao.allowSceneActivation = true;
 			}
 			yield return null;

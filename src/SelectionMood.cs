@@ -37,7 +37,7 @@ public class SelectionMood : MonoBehaviour {
 			if(ao.progress == 0.9f)
 			{
 				loadingRadial.fillAmount = 1;
-				loadingText.text = (int)(100) +"%";
+				loadingText.text = 100 +"%";
 				ao.allowSceneActivation = true;
 			}
 			yield return null;
@@ -53,7 +53,7 @@ public class SelectionMood : MonoBehaviour {
 			loadingText.text = (int)(ao.progress*100)+"%";
 			if(ao.progress == 0.9f)
 			{
-				loadingText.text = (int)(100) +"%";
+				loadingText.text = 100 +"%";
 				ao.allowSceneActivation = true;
 			}
 			yield return null;
