@@ -53,7 +53,7 @@ public class LevelManager : MonoBehaviour
         spawnPoint.gameObject.SetActive(true);
 		// CarID indexes player; it must be less than player.Length.
 		int carID = PlayerPrefs.GetInt("CarID");
-        GameObject playerGameobj= Instantiate(player[carID], spawnPoint.transform.position, spawnPoint.transform.rotation) as GameObject;
+        Instantiate(player[carID], spawnPoint.transform.position, spawnPoint.transform.rotation);
         // A zero delay still runs on a later frame, after the new car exists, so SmoothFollow
         // starts after it.
         Invoke("method", 0);

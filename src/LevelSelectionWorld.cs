@@ -15,7 +15,7 @@ public class LevelSelectionWorld : MonoBehaviour
 	{		
 		int carID = PlayerPrefs.GetInt ("CarID");
 		playerInsPos.gameObject.SetActive (false);
-        GameObject playerGameobj = Instantiate(player[carID], playerInsPos.position, playerInsPos.rotation) as GameObject;
+        Instantiate(player[carID], playerInsPos.position, playerInsPos.rotation);
 		wholeLevel.SetActive (true);
 	}
 }

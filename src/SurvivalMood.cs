@@ -34,7 +34,7 @@ public class SurvivalMood : MonoBehaviour {
 		// This picks an index from 0 to 2, so ins must hold at least three prefabs.
 		randcube = Random.Range(0,3);
 
-		var cur = Instantiate(ins[randcube]);
+		Instantiate(ins[randcube]);
 
 		
 	}
