@@ -419,9 +419,9 @@ public class CarSelect : MonoBehaviour {
 		noRewardedVideo.SetActive(true);      
     }
 
-	IEnumerator LoadTheLevel(int a)
+	IEnumerator LoadTheLevel(int sceneIndex)
 	{
-		ao = SceneManager.LoadSceneAsync(a);
+		ao = SceneManager.LoadSceneAsync(sceneIndex);
 		while(ao.isDone == false)
 		{
 			loadingRadial.fillAmount = ao.progress;
@@ -441,10 +441,10 @@ public class CarSelect : MonoBehaviour {
 	}
 
 
-	IEnumerator LoadTheLevel(string a)
+	IEnumerator LoadTheLevel(string sceneName)
 	{
 
-		ao = SceneManager.LoadSceneAsync(a);
+		ao = SceneManager.LoadSceneAsync(sceneName);
 		while(!ao.isDone)
 		{
 			loadingText.text = (int)(ao.progress*100)+"%";

@@ -8,8 +8,8 @@ public class SelectedCharacter : MonoBehaviour {
 	void Awake () {
 
 		// CarID indexes players and is 0 when nothing was saved.
-		int a = PlayerPrefs.GetInt ("CarID");
+		int carID = PlayerPrefs.GetInt ("CarID");
 
-		players [a].SetActive (true);
+		players [carID].SetActive (true);
 	}
 }

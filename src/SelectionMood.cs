@@ -22,10 +22,10 @@ public class SelectionMood : MonoBehaviour {
 		}
 
 
-	IEnumerator LoadTheLevel(int a)
+	IEnumerator LoadTheLevel(int sceneIndex)
 	{
 
-		ao = SceneManager.LoadSceneAsync(a);
+		ao = SceneManager.LoadSceneAsync(sceneIndex);
 		while(!ao.isDone)
 		{
 			loadingRadial.fillAmount = ao.progress;
@@ -44,10 +44,10 @@ public class SelectionMood : MonoBehaviour {
 		}
 		
 	}
-	IEnumerator LoadTheLevel(string a)
+	IEnumerator LoadTheLevel(string sceneName)
 	{
 
-		ao = SceneManager.LoadSceneAsync(a);
+		ao = SceneManager.LoadSceneAsync(sceneName);
 		while(!ao.isDone)
 		{
 			loadingText.text = (int)(ao.progress*100)+"%";
